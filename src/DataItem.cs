@@ -30,7 +30,7 @@ namespace TreeVeiwsSynchronize
             set { children = value; }
         }
 
-        public string ToString()
+        public override string ToString()
         {
             return Name;
         }

@@ -44,6 +44,7 @@ namespace Telerik.Windows.Controls
             set
             {
                 itemsSource = value;
+                ((INotifyCollectionChanged)value).CollectionChanged += Items_CollectionChanged;
                 Prepare(value, null);
             }
         }
@@ -97,48 +98,36 @@ namespace Telerik.Windows.Controls
 
         private void Prepare(IEnumerable items, RadTreeViewItem parent)
         {
-            ((INotifyCollectionChanged)items).CollectionChanged += Items_CollectionChanged;
             foreach (object item in items)
             {
-                Prepare(item, parent);
+                RadTreeViewItem container = new RadTreeViewItem { Item = item, ParentItem = parent };
+                container.ItemsSource = (IEnumerable)item.GetType().GetProperty(ItemTemplate.ItemsSource.Path).GetValue(item);
+                containers[item] = container;
+                ItemPrepared?.Invoke(this, new RadTreeViewItemPreparedEventArgs());
+                ((INotifyCollectionChanged)container.ItemsSource).CollectionChanged += Items_CollectionChanged;
+                Prepare(container.ItemsSource, container);
             }
         }
 
-        private void Prepare(object item, RadTreeViewItem parent)
+        private void Release(IEnumerable items)
         {
-            RadTreeViewItem container = new RadTreeViewItem { Item = item, ParentItem = parent };
-            container.ItemsSource = (IEnumerable)item.GetType().GetProperty(ItemTemplate.ItemsSource.Path).GetValue(item);
-            containers[item] = container;
-            ItemPrepared?.Invoke(this, new RadTreeViewItemPreparedEventArgs());
-            Prepare(container.ItemsSource, container);
-        }
-
-        private void Release(object item)
-        {
-            RadTreeViewItem container = containers[item];
-            containers.Remove(item);
-            if (SelectedItem == item)
+            foreach (object item in items)
             {
-                SelectedItem = null;
-            }
-            ((INotifyCollectionChanged)container.ItemsSource).CollectionChanged -= Items_CollectionChanged;
-            foreach (object child in container.ItemsSource)
-            {
-                Release(child);
+                containers.Remove(item, out RadTreeViewItem container);
+                if (SelectedItem == item)
+                {
+                    SelectedItem = null;
+                }
+                ((INotifyCollectionChanged)container.ItemsSource).CollectionChanged -= Items_CollectionChanged;
+                Release(container.ItemsSource);
             }
         }
 
         private void Items_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             RadTreeViewItem parent = containers.Values.FirstOrDefault(c => c.ItemsSource == sender);
-            foreach (object item in e.OldItems ?? new object[0])
-            {
-                Release(item);
-            }
-            foreach (object item in e.NewItems ?? new object[0])
-            {
-                Prepare(item, parent);
-            }
+            Release(e.OldItems ?? new object[0]);
+            Prepare(e.NewItems ?? new object[0], parent);
         }
     }
 }

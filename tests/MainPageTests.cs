@@ -1,5 +1,6 @@
-using System.Collections.ObjectModel;
-using System.Linq;
+using System;
+using System.IO;
+using Telerik.Windows.Controls;
 using Xunit;
 
 namespace TreeVeiwsSynchronize
@@ -17,14 +18,44 @@ namespace TreeVeiwsSynchronize
         public void StartBuildsBothTreesExpandedFromTheirOwnCollections()
         {
             MainPage page = Start();
-            ObservableCollection<DataItem> left = (ObservableCollection<DataItem>)page.leftTree.ItemsSource;
-            ObservableCollection<DataItem> right = (ObservableCollection<DataItem>)page.rightTree.ItemsSource;
 
-            Assert.NotSame(left, right);
-            Assert.Equal(39, left.Sum(root => 1 + root.Children.Sum(child => 1 + child.Children.Count)));
-            Assert.Equal("Item 2.2.2", right[2].Children[2].Children[2].Name);
-            Assert.True(page.leftTree.ContainerFromItemRecursive(left[2].Children[2]).IsExpanded);
-            Assert.True(page.rightTree.ContainerFromItemRecursive(right[2].Children[2]).IsExpanded);
+            Assert.NotSame(page.leftTree.ItemsSource, page.rightTree.ItemsSource);
+            foreach (RadTreeView tree in new[] { page.leftTree, page.rightTree })
+            {
+                Assert.True(tree.GetItemByPath("Item 2|Item 2.2", "|").IsExpanded);
+                Assert.NotNull(tree.GetItemByPath("Item 2|Item 2.2|Item 2.2.2", "|"));
+            }
+        }
+
+        [Fact]
+        public void ButtonChecksTheSelectedItemOnTheLeftAndRemovesItOnTheRight()
+        {
+            MainPage page = Start();
+            foreach (string path in new[] { "Item 0|Item 0.1|Item 0.1.2", "Item 2" })
+            {
+                page.rightTree.SelectedItem = page.rightTree.GetItemByPath(path, "|").Item;
+                page.synchronizeButton.PerformClick();
+
+                Assert.True(page.leftTree.GetItemByPath(path, "|").IsChecked);
+                Assert.Null(page.rightTree.GetItemByPath(path, "|"));
+            }
+            Assert.NotNull(page.rightTree.GetItemByPath("Item 0|Item 0.1|Item 0.1.1", "|"));
+        }
+
+        [Fact]
+        public void ButtonWithNothingSelectedShowsAMessage()
+        {
+            MainPage page = Start();
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+
+            page.synchronizeButton.PerformClick();
+            page.rightTree.SelectedItem = page.rightTree.GetItemByPath("Item 1", "|").Item;
+            page.synchronizeButton.PerformClick();
+            page.synchronizeButton.PerformClick();
+
+            string message = "No selected items in the right tree!" + Environment.NewLine;
+            Assert.Equal(message + message, output.ToString());
         }
     }
 }
