@@ -57,5 +57,19 @@ namespace TreeVeiwsSynchronize
             string message = "No selected items in the right tree!" + Environment.NewLine;
             Assert.Equal(message + message, output.ToString());
         }
+
+        [Fact]
+        public void DragsThatStartInTheLeftTreeAreStopped()
+        {
+            MainPage page = Start();
+            foreach (RadTreeView tree in new[] { page.leftTree, page.rightTree })
+            {
+                tree.DragAndDrop(tree.GetItemByPath("Item 1|Item 1.0", "|"), tree.GetItemByPath("Item 0", "|"));
+            }
+
+            Assert.NotNull(page.leftTree.GetItemByPath("Item 1|Item 1.0|Item 1.0.2", "|"));
+            Assert.Null(page.rightTree.GetItemByPath("Item 1|Item 1.0", "|"));
+            Assert.NotNull(page.rightTree.GetItemByPath("Item 0|Item 1.0|Item 1.0.2", "|"));
+        }
     }
 }
