@@ -1,5 +1,4 @@
-// Does the browser's part: starts App, applies the actions given as arguments in order, then
-// prints both trees as the screen shows them.
+// Does the browser's part: starts App, applies the actions given, prints both trees.
 using System;
 using System.Collections;
 using Telerik.Windows.Controls;

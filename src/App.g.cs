@@ -1,4 +1,4 @@
-// What the XAML compiler would generate from App.xaml, which holds no resources.
+// What the XAML compiler would generate from App.xaml.
 namespace TreeVeiwsSynchronize
 {
     public partial class App

@@ -1,4 +1,4 @@
-// What the XAML compiler would generate from Page.xaml: the two trees and the button.
+// What the XAML compiler would generate from Page.xaml.
 using System.Windows.Controls;
 using System.Windows.Data;
 using Telerik.Windows.Controls;

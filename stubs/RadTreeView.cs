@@ -1,5 +1,4 @@
-// Stand-in for Telerik's RadTreeView, a commercial control that no registry here serves: a small
-// working tree with the members that this project calls.
+// Stand-in for Telerik's RadTreeView, which no registry here serves: a small working tree.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Stand-in for the Silverlight plug-in's runtime, which runs only in a browser: the members that
-// this project calls, and the plug-in's part (starting the application, dispatching, clicks).
+// Stand-in for the Silverlight runtime, a browser plug-in: the members that this project calls,
+// and the plug-in's part.
 using System.Collections.Generic;
 using System.Windows.Threading;
 
@@ -42,8 +42,7 @@ namespace System.Windows
             Run(() => Startup?.Invoke(this, new StartupEventArgs()));
         }
 
-        // The plug-in's input: it runs, then what was posted to the dispatcher, in order, each after
-        // the one before has returned. An exception goes to UnhandledException, and on unless handled.
+        // The plug-in's input, then what was posted to the dispatcher, each after the one before.
         internal void Run(Action action)
         {
             Queue<Action> queue = Deployment.Current.Dispatcher.Queue;
@@ -135,7 +134,7 @@ namespace System.Windows.Browser
         public static HtmlWindow Window { get; } = new HtmlWindow();
     }
 
-    // The browser's part: the script goes to standard error, as the page's console shows it.
+    // The browser's part: the page's console.
     public class HtmlWindow
     {
         public void Eval(string code)

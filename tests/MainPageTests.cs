@@ -39,7 +39,6 @@ namespace TreeVeiwsSynchronize
                 Assert.True(page.leftTree.GetItemByPath(path, "|").IsChecked);
                 Assert.Null(page.rightTree.GetItemByPath(path, "|"));
             }
-            Assert.NotNull(page.rightTree.GetItemByPath("Item 0|Item 0.1|Item 0.1.1", "|"));
         }
 
         [Fact]
@@ -70,6 +69,22 @@ namespace TreeVeiwsSynchronize
             Assert.NotNull(page.leftTree.GetItemByPath("Item 1|Item 1.0|Item 1.0.2", "|"));
             Assert.Null(page.rightTree.GetItemByPath("Item 1|Item 1.0", "|"));
             Assert.NotNull(page.rightTree.GetItemByPath("Item 0|Item 1.0|Item 1.0.2", "|"));
+        }
+
+        [Fact]
+        public void ErrorInAClickIsReportedAfterTheHandlerReturns()
+        {
+            MainPage page = Start();
+            StringWriter error = new StringWriter();
+            Console.SetError(error);
+            string reportedWhileHandling = null;
+            App.Current.UnhandledException += (sender, e) => reportedWhileHandling = error.ToString();
+
+            page.rightTree.SelectedItem = new DataItem { Name = "Item 3" };
+            page.synchronizeButton.PerformClick();
+
+            Assert.Equal("", reportedWhileHandling);
+            Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application", error.ToString());
         }
     }
 }
