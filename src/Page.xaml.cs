@@ -66,6 +66,10 @@ namespace TreeVeiwsSynchronize
             // 0.1.2". The separator given to GetItemByPath must be the same one.
             string itemPath = (rightTree.SelectedItem as DataItem).GetFullPath();
             RadTreeViewItem leftSelectedItem = leftTree.GetItemByPath(itemPath, "|");
+            if (leftSelectedItem == null)
+            {
+                return;
+            }
 
             leftSelectedItem.IsChecked = true;
 

@@ -61,6 +61,7 @@ namespace TreeVeiwsSynchronize
         public void DragsThatStartInTheLeftTreeAreStopped()
         {
             MainPage page = Start();
+            App.Current.UnhandledException += (sender, e) => throw e.ExceptionObject;
             foreach (RadTreeView tree in new[] { page.leftTree, page.rightTree })
             {
                 tree.DragAndDrop(tree.GetItemByPath("Item 1|Item 1.0", "|"), tree.GetItemByPath("Item 0", "|"));
@@ -68,6 +69,8 @@ namespace TreeVeiwsSynchronize
 
             Assert.NotNull(page.leftTree.GetItemByPath("Item 1|Item 1.0|Item 1.0.2", "|"));
             Assert.Null(page.rightTree.GetItemByPath("Item 1|Item 1.0", "|"));
+            page.rightTree.SelectedItem = page.rightTree.GetItemByPath("Item 0|Item 1.0", "|").Item;
+            page.synchronizeButton.PerformClick();
             Assert.NotNull(page.rightTree.GetItemByPath("Item 0|Item 1.0|Item 1.0.2", "|"));
         }
 
@@ -80,7 +83,7 @@ namespace TreeVeiwsSynchronize
             string reportedWhileHandling = null;
             App.Current.UnhandledException += (sender, e) => reportedWhileHandling = error.ToString();
 
-            page.rightTree.SelectedItem = new DataItem { Name = "Item 3" };
+            page.synchronizeButton.Click += (sender, e) => throw new InvalidOperationException();
             page.synchronizeButton.PerformClick();
 
             Assert.Equal("", reportedWhileHandling);
