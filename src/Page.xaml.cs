@@ -64,7 +64,7 @@ namespace TreeVeiwsSynchronize
 
             // The path joins names from the root down with "|", for example "Item 0|Item 0.1|Item
             // 0.1.2". The separator given to GetItemByPath must be the same one.
-            string itemPath = (rightTree.SelectedItem as DataItem).GetFullPath();
+            string itemPath = rightSeletedItem.GetFullPath();
             RadTreeViewItem leftSelectedItem = leftTree.GetItemByPath(itemPath, "|");
             if (leftSelectedItem == null)
             {
